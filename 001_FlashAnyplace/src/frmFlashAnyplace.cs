@@ -206,15 +206,15 @@ namespace FlashAnyplace
 
 		private void frmFlashAnyplace_Load(object sender, EventArgs e)
 		{
-			// CodeBase gives the path of the running executable, so book.swf is looked for beside
+			// Location gives the path of the running executable, so book.swf is looked for beside
 			// the program itself.
-			string assemblyDir = new FileInfo(Assembly.GetExecutingAssembly().GetName().CodeBase).DirectoryName;
+			string assemblyDir = new FileInfo(Assembly.GetExecutingAssembly().Location).DirectoryName;
 
 			// Index 0 picks "Low" quality and "ShowAll" scale; the player receives these indices,
 			// not the item text, so list order must stay as is.
 			cmbQuality.SelectedIndex = 0;
 			cmbScale.SelectedIndex = 0;
-			txtFlashFile.Text = "file://" + assemblyDir + @"\book.swf";
+			txtFlashFile.Text = "file://" + assemblyDir + @"/book.swf";
 		}
 
 		private void btnPlay_Click(object sender, EventArgs e)
