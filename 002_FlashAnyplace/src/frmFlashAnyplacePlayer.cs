@@ -82,12 +82,14 @@ namespace FlashAnyplace
 			// Events
 			//
 			this.Load += new System.EventHandler(this.frmFlashAnyplacePlayer_Load);
+			this.Closing += new System.ComponentModel.CancelEventHandler(this.frmFlashAnyplacePlayer_Closing);
 		}		
 		#endregion
 		
 		private void frmFlashAnyplacePlayer_Closing(object sender, System.ComponentModel.CancelEventArgs e)
 		{
 			flashPlayer.Dispose();
+			parentForm.Show();
 		}
 
 		private void frmFlashAnyplacePlayer_Load(object sender, System.EventArgs e)
