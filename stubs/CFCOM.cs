@@ -24,7 +24,7 @@ namespace Odyssey.CFCOM
 	public class ComObject
 	{
 		/// <summary>The key last given to AddLicense; the stand-in accepts none.</summary>
-		public static string LicenseKey;
+		internal static string LicenseKey;
 
 		/// <summary>Set only by a test's own call; no key sets it.</summary>
 		public static bool LicenseAccepted;
@@ -61,10 +61,9 @@ namespace Odyssey.CFCOM
 		}
 
 		/// <summary>
-		/// With a put flag, sets the hosted object's property of that name to the first argument;
-		/// otherwise returns its value.
+		/// Puts the first argument into the hosted object's property of that name (the parts only put).
 		/// </summary>
-		public object Invoke(string name, InvokeFlags flags, params object[] args)
+		public void Invoke(string name, InvokeFlags flags, params object[] args)
 		{
 			if(!ComObject.LicenseAccepted)
 				throw new InvalidOperationException("CFCOM: the licence key \"" + ComObject.LicenseKey + "\" was not accepted.");
@@ -73,10 +72,7 @@ namespace Odyssey.CFCOM
 				throw new MissingMemberException(this.progID, name);
 			try
 			{
-				if((flags & (InvokeFlags.IF_PROPERTYPUT | InvokeFlags.IF_PROPERTYPUTREF)) == 0)
-					return property.GetValue(this.hosted, null);
 				property.SetValue(this.hosted, args[0], null);
-				return null;
 			}
 			catch(TargetInvocationException Ex)
 			{
