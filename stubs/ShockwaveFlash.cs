@@ -9,18 +9,10 @@ namespace ShockwaveFlash
 {
 	public class ShockwaveFlash : Control
 	{
-		private int qualityValue;
 		private string bgcolorValue;
-		private int scaleValue;
-		private bool loopValue;
-		private bool menuValue;
-		private string movieValue;
 
-		public int quality
-		{
-			get { return this.qualityValue; }
-			set { this.qualityValue = value; this.Invalidate(); }
-		}
+		// The players put every value in Load, before the control is first painted.
+		public int quality { get; set; }
 
 		/// <summary>An HTML colour such as #FF0000; one that cannot be read fails the put.</summary>
 		public string bgcolor
@@ -33,34 +25,18 @@ namespace ShockwaveFlash
 			}
 		}
 
-		public int scale
-		{
-			get { return this.scaleValue; }
-			set { this.scaleValue = value; this.Invalidate(); }
-		}
+		public int scale { get; set; }
 
-		public bool loop
-		{
-			get { return this.loopValue; }
-			set { this.loopValue = value; this.Invalidate(); }
-		}
+		public bool loop { get; set; }
 
-		public bool menu
-		{
-			get { return this.menuValue; }
-			set { this.menuValue = value; this.Invalidate(); }
-		}
+		public bool menu { get; set; }
 
-		public string movie
-		{
-			get { return this.movieValue; }
-			set { this.movieValue = value; this.Invalidate(); }
-		}
+		public string movie { get; set; }
 
 		protected override void OnPaint(PaintEventArgs e)
 		{
-			string text = "movie: " + this.movieValue + "\nquality: " + this.qualityValue + "\nscale: " + this.scaleValue
-				+ "\nloop: " + this.loopValue + "\nmenu: " + this.menuValue + "\nbgcolor: " + this.bgcolorValue;
+			string text = "movie: " + this.movie + "\nquality: " + this.quality + "\nscale: " + this.scale
+				+ "\nloop: " + this.loop + "\nmenu: " + this.menu + "\nbgcolor: " + this.bgcolor;
 			e.Graphics.DrawString(text, this.Font, SystemBrushes.ControlText, new RectangleF(4, 4, this.Width - 8, this.Height - 8));
 			base.OnPaint(e);
 		}
