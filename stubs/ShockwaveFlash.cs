@@ -25,7 +25,8 @@ namespace ShockwaveFlash
 			}
 		}
 
-		public int scale { get; set; }
+		/// <summary>A scale-mode name: ShowAll, NoBorder or ExactFit.</summary>
+		public string scale { get; set; }
 
 		public bool loop { get; set; }
 

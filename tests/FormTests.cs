@@ -105,7 +105,7 @@ namespace FlashAnyplace.Tests
 					ComObject.LicenseAccepted = false;
 				}
 				Assert.Equal(2, flash.quality);
-				Assert.Equal(1, flash.scale);
+				Assert.Equal("NoBorder", flash.scale);
 				Assert.True(flash.loop);
 				Assert.True(flash.menu);
 				Assert.Equal("#FF0000", flash.bgcolor);
@@ -173,6 +173,7 @@ namespace FlashAnyplace.Tests
 			{
 				form.Show();
 				Field<CheckBox>(form, "chkFullScreen").Checked = true;
+				Field<ComboBox>(form, "cmbScale").SelectedIndex = 2;
 				Field<CheckBox>(form, "chkLoop").Checked = true;
 				Form shown = null;
 				FormWindowState state = FormWindowState.Normal;
@@ -221,6 +222,7 @@ namespace FlashAnyplace.Tests
 				Assert.True(hidden);
 				Assert.Equal("http://www.media-samples.example/files/book.swf", flash.movie);
 				Assert.Equal("#FFFFFF", flash.bgcolor);
+				Assert.Equal("ExactFit", flash.scale);
 				Assert.True(flash.loop);
 				Assert.Equal("Tapped", message);
 				Assert.True(control.IsDisposed);
@@ -265,13 +267,16 @@ namespace FlashAnyplace.Tests
 
 		/// <summary>
 		/// Runs start, which opens modal windows, and hands each step in turn the next visible form
-		/// of its type; a step closes what it is given. A failed step is rethrown once start returns.
+		/// of its type; a step closes what it is given. A failed step, an exception that a form's handler
+		/// throws, or a message box that no step expects is rethrown once start returns, after the
+		/// windows that start opened are closed.
 		/// </summary>
 		private static void Drive(Action start, params KeyValuePair<string, Action<Form>>[] steps)
 		{
 			List<Form> seen = new List<Form>();
 			foreach(Form open in Application.OpenForms)
 				seen.Add(open);
+			List<Form> before = new List<Form>(seen);
 			int next = 0;
 			Exception failure = null;
 			System.Windows.Forms.Timer timer = new System.Windows.Forms.Timer();
@@ -280,11 +285,21 @@ namespace FlashAnyplace.Tests
 			{
 				foreach(Form open in Application.OpenForms)
 				{
-					if(next == steps.Length || seen.Contains(open) || !open.Visible || open.GetType().Name != steps[next].Key)
+					if(failure != null && !before.Contains(open) && open.Visible)
+					{
+						open.Close();
+						break;
+					}
+					if(seen.Contains(open) || !open.Visible)
+						continue;
+					bool expected = next < steps.Length && open.GetType().Name == steps[next].Key;
+					if(!expected && open.GetType().Name != "MessageBoxForm")
 						continue;
 					seen.Add(open);
 					try
 					{
+						if(!expected)
+							throw new InvalidOperationException("Unexpected message: " + Field<string>(open, "msgbox_text"));
 						steps[next++].Value(open);
 					}
 					catch(Exception ex)
@@ -295,6 +310,8 @@ namespace FlashAnyplace.Tests
 					break;
 				}
 			};
+			ThreadExceptionEventHandler thrown = delegate(object sender, ThreadExceptionEventArgs e) { failure = failure ?? e.Exception; };
+			Application.ThreadException += thrown;
 			timer.Start();
 			try
 			{
@@ -303,6 +320,7 @@ namespace FlashAnyplace.Tests
 			finally
 			{
 				timer.Dispose();
+				Application.ThreadException -= thrown;
 			}
 			if(failure != null)
 				throw failure;

@@ -67,7 +67,7 @@ namespace FlashAnyplace
 				// message is shown.
 				this.flashPlayer.Invoke("quality", InvokeFlags.IF_PROPERTYPUT | InvokeFlags.IF_PROPERTYPUTREF, new object[]{quality});
 				this.flashPlayer.Invoke("bgcolor", InvokeFlags.IF_PROPERTYPUT | InvokeFlags.IF_PROPERTYPUTREF, new object[]{backgroundColor});
-				this.flashPlayer.Invoke("scale", InvokeFlags.IF_PROPERTYPUT | InvokeFlags.IF_PROPERTYPUTREF, new object[]{scale});
+				this.flashPlayer.Invoke("scale", InvokeFlags.IF_PROPERTYPUT | InvokeFlags.IF_PROPERTYPUTREF, new object[]{new string[]{"ShowAll", "NoBorder", "ExactFit"}[scale]});
 				this.flashPlayer.Invoke("loop", InvokeFlags.IF_PROPERTYPUT | InvokeFlags.IF_PROPERTYPUTREF, new object[]{loop});
 				this.flashPlayer.Invoke("menu", InvokeFlags.IF_PROPERTYPUT | InvokeFlags.IF_PROPERTYPUTREF, new object[]{menu});
 				// The movie is assigned last, so quality, colour, scale, loop and menu are set

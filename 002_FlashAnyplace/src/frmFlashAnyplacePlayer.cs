@@ -101,11 +101,11 @@ namespace FlashAnyplace
 				flashPlayer.Top = 0;
 			}
 
-			// Quality and scale go to the control as the combo box indexes, so their item order
-			// decides the values sent.
+			// Quality goes to the control as the combo box index and scale as the mode name at that
+			// index, so their item order decides the values sent.
 			flashPlayer.Invoke("quality", InvokeFlags.PutProperty, quality);
 			flashPlayer.Invoke("bgcolor", InvokeFlags.PutProperty, backgroundColor);
-			flashPlayer.Invoke("scale", InvokeFlags.PutProperty, scale);
+			flashPlayer.Invoke("scale", InvokeFlags.PutProperty, new string[] {"ShowAll", "NoBorder", "ExactFit"}[scale]);
 			flashPlayer.Invoke("loop", InvokeFlags.PutProperty, loop);
 			flashPlayer.Invoke("menu", InvokeFlags.PutProperty, menu);
 			// Movie is set last so the other properties are already in place when it is assigned.
