@@ -41,8 +41,7 @@ namespace FlashAnyplace1
         /// </summary>
         static void Main()
         {
-            frmFlashAnyplace form1 = new frmFlashAnyplace();
-            Application.Run(form1);
+            Application.Run(new frmFlashAnyplace());
         }
 
         /// <summary>
