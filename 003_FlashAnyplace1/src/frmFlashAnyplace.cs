@@ -232,7 +232,7 @@ namespace FlashAnyplace1
 
         /// <summary>
         /// Runs whenever the input panel is shown or hidden, including from the focus handlers
-        /// below. Top 160 keeps the button above the on-screen keyboard; 232 must match the
+        /// above. Top 160 keeps the button above the on-screen keyboard; 232 must match the
         /// designer location of btnPlay so it returns to its own place.
         /// </summary>
         private void inpSIP_EnabledChanged(object sender, EventArgs e)
