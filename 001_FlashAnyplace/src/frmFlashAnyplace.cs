@@ -214,7 +214,7 @@ namespace FlashAnyplace
 			// not the item text, so list order must stay as is.
 			cmbQuality.SelectedIndex = 0;
 			cmbScale.SelectedIndex = 0;
-			txtFlashFile.Text = "file://" + assemblyDir + @"/book.swf";
+			txtFlashFile.Text = "file://" + assemblyDir + "/book.swf";
 		}
 
 		private void btnPlay_Click(object sender, EventArgs e)
